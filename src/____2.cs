@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class 雷霆增幅2 : MonoBehaviour
+{
+    void OnTriggerStay2D(Collider2D collision)
+    {
+        // Zone multiplier 0.8, reapplied on every step while overlapping.
+        游戏战斗场景脚本.接口.雷霆增幅倍率 = 0.8f;
+    }
+}
