@@ -645,67 +645,67 @@ public class 开始场景脚本 : MonoBehaviour
 
     private void 玩家成就判定方法()
     {
-        if (PlayerPrefs.GetFloat("最大关卡编号") >= 100)
+        if (PlayerPrefs.GetInt("最大关卡编号") >= 100)
         {
             成就文字组[0].SetActive(true);
             玩家成就点数++;
         }
 
-        if (PlayerPrefs.GetFloat("最大关卡编号") >= 200)
+        if (PlayerPrefs.GetInt("最大关卡编号") >= 200)
         {
             成就文字组[1].SetActive(true);
             玩家成就点数++;
         }
 
-        if (PlayerPrefs.GetFloat("最大关卡编号") >= 300)
+        if (PlayerPrefs.GetInt("最大关卡编号") >= 300)
         {
             成就文字组[2].SetActive(true);
             玩家成就点数++;
         }
 
-        if (PlayerPrefs.GetFloat("最大关卡编号") >= 400)
+        if (PlayerPrefs.GetInt("最大关卡编号") >= 400)
         {
             成就文字组[3].SetActive(true);
             玩家成就点数++;
         }
 
-        if (PlayerPrefs.GetFloat("最大关卡编号") >= 500)
+        if (PlayerPrefs.GetInt("最大关卡编号") >= 500)
         {
             成就文字组[4].SetActive(true);
             玩家成就点数++;
         }
 
-        if (PlayerPrefs.GetFloat("最大关卡编号") >= 600)
+        if (PlayerPrefs.GetInt("最大关卡编号") >= 600)
         {
             成就文字组[5].SetActive(true);
             玩家成就点数++;
         }
 
-        if (PlayerPrefs.GetFloat("最大关卡编号") >= 700)
+        if (PlayerPrefs.GetInt("最大关卡编号") >= 700)
         {
             成就文字组[6].SetActive(true);
             玩家成就点数++;
         }
 
-        if (PlayerPrefs.GetFloat("最大关卡编号") >= 800)
+        if (PlayerPrefs.GetInt("最大关卡编号") >= 800)
         {
             成就文字组[7].SetActive(true);
             玩家成就点数++;
         }
 
-        if (PlayerPrefs.GetFloat("最大关卡编号") >= 900)
+        if (PlayerPrefs.GetInt("最大关卡编号") >= 900)
         {
             成就文字组[8].SetActive(true);
             玩家成就点数++;
         }
 
-        if (PlayerPrefs.GetFloat("最大关卡编号") >= 1500)
+        if (PlayerPrefs.GetInt("最大关卡编号") >= 1500)
         {
             成就文字组[9].SetActive(true);
             玩家成就点数++;
         }
 
-        if (PlayerPrefs.GetFloat("最大关卡编号") >= 2500)
+        if (PlayerPrefs.GetInt("最大关卡编号") >= 2500)
         {
             成就文字组[10].SetActive(true);
             玩家成就点数++;
@@ -857,7 +857,7 @@ public class 开始场景脚本 : MonoBehaviour
 
         if (PlayerPrefs.GetFloat("玩家最大灵气") >= 500000)
         {
-            成就文字组[34].SetActive(true);
+            成就文字组[35].SetActive(true);
             玩家成就点数++;
         }
 
@@ -867,67 +867,67 @@ public class 开始场景脚本 : MonoBehaviour
             玩家成就点数++;
         }
 
-        if (PlayerPrefs.GetFloat("玩家死亡次数") >= 5)
+        if (PlayerPrefs.GetInt("玩家死亡次数") >= 5)
         {
             成就文字组[37].SetActive(true);
             玩家成就点数++;
         }
 
-        if (PlayerPrefs.GetFloat("玩家死亡次数") >= 10)
+        if (PlayerPrefs.GetInt("玩家死亡次数") >= 10)
         {
             成就文字组[38].SetActive(true);
             玩家成就点数++;
         }
 
-        if (PlayerPrefs.GetFloat("玩家死亡次数") >= 20)
+        if (PlayerPrefs.GetInt("玩家死亡次数") >= 20)
         {
             成就文字组[39].SetActive(true);
             玩家成就点数++;
         }
 
-        if (PlayerPrefs.GetFloat("玩家死亡次数") >= 30)
+        if (PlayerPrefs.GetInt("玩家死亡次数") >= 30)
         {
             成就文字组[40].SetActive(true);
             玩家成就点数++;
         }
 
-        if (PlayerPrefs.GetFloat("玩家死亡次数") >= 40)
+        if (PlayerPrefs.GetInt("玩家死亡次数") >= 40)
         {
             成就文字组[41].SetActive(true);
             玩家成就点数++;
         }
 
-        if (PlayerPrefs.GetFloat("玩家死亡次数") >= 50)
+        if (PlayerPrefs.GetInt("玩家死亡次数") >= 50)
         {
             成就文字组[42].SetActive(true);
             玩家成就点数++;
         }
 
-        if (PlayerPrefs.GetFloat("玩家死亡次数") >= 60)
+        if (PlayerPrefs.GetInt("玩家死亡次数") >= 60)
         {
             成就文字组[43].SetActive(true);
             玩家成就点数++;
         }
 
-        if (PlayerPrefs.GetFloat("玩家死亡次数") >= 70)
+        if (PlayerPrefs.GetInt("玩家死亡次数") >= 70)
         {
             成就文字组[44].SetActive(true);
             玩家成就点数++;
         }
 
-        if (PlayerPrefs.GetFloat("玩家死亡次数") >= 80)
+        if (PlayerPrefs.GetInt("玩家死亡次数") >= 80)
         {
             成就文字组[45].SetActive(true);
             玩家成就点数++;
         }
 
-        if (PlayerPrefs.GetFloat("玩家死亡次数") >= 90)
+        if (PlayerPrefs.GetInt("玩家死亡次数") >= 90)
         {
             成就文字组[46].SetActive(true);
             玩家成就点数++;
         }
 
-        if (PlayerPrefs.GetFloat("玩家死亡次数") >= 99)
+        if (PlayerPrefs.GetInt("玩家死亡次数") >= 99)
         {
             成就文字组[47].SetActive(true);
             玩家成就点数++;

@@ -14,9 +14,9 @@ public class 游戏成就收集 : MonoBehaviour
 
         // GetInt returns 0 for a missing key. A negative stored value is skipped, so the field
         // keeps its default of 0 in both cases.
-        if (PlayerPrefs.GetInt("玩家最大成就") >= 0)
+        if (PlayerPrefs.GetInt("玩家最大成就点数") >= 0)
         {
-            玩家成就点数 = PlayerPrefs.GetInt("玩家最大成就");
+            玩家成就点数 = PlayerPrefs.GetInt("玩家最大成就点数");
         }
     }
 

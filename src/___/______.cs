@@ -56,8 +56,8 @@ namespace 网络类
         public static string 噩梦233关排行信息 = "";
 
         /// <summary>
-        /// Tries the local address first, then the remote one. If both fail it returns before the
-        /// heartbeat and the receive loop start.
+        /// Tries the local address first, then the remote one (GAME_SERVER_REMOTE_ADDRESS, else the
+        /// fixed address). If both fail it returns before the heartbeat and the receive loop start.
         /// </summary>
         public static void 链接服务器()
         {
@@ -72,7 +72,7 @@ namespace 网络类
             {
                 try
                 {
-                    客户端.Connect("203.0.113.10", 24000);
+                    客户端.Connect(Environment.GetEnvironmentVariable("GAME_SERVER_REMOTE_ADDRESS") ?? "203.0.113.10", 24000);
                     网络连接判定 = true;
                     Debug.Log("成功链接服务器");
                     网络执行流程 += "成功链接服务器\n";
