@@ -61,7 +61,7 @@ public class 排行榜类 : MonoBehaviour
     public void 噩梦雷霆关卡排行方法()
     {
         噩梦关卡排名显示.text = 网络类.本地客户端.噩梦雷霆关卡排行信息;
-        关卡成绩.text = "道友为:[" + PlayerPrefs.GetInt("噩梦角色3最大关卡") + "]关";
+        关卡成绩.text = "道友为:[" + PlayerPrefs.GetInt("噩梦角色4最大关卡") + "]关";
     }
 
     /// <summary>

@@ -115,8 +115,7 @@ public class 敌人移动脚本 : MonoBehaviour
         //怪物输出计算
         if (游戏战斗场景脚本.接口.玩家减伤次数 >= 1 && 是否暴击 == false) //这个符号是触发减伤时
         {
-            // Uses up one reduction charge. If this drops it to 0, the <= 0 check below also runs
-            // on this hit, so the player is hurt twice.
+            // Uses up one reduction charge.
             游戏战斗场景脚本.接口.玩家减伤次数--;
             游戏战斗场景脚本.接口.玩家体魄 -= 敌人属性和AI脚本.接口.近程敌人1[2] * 游戏战斗场景脚本.接口.商店减伤 * 伤害浮动 * 游戏战斗场景脚本.接口.玩家减伤;
             if (游戏战斗场景脚本.接口.玩家角色类型 == 3 && 游戏战斗场景脚本.接口.是否噩梦模式) 
@@ -156,9 +155,8 @@ public class 敌人移动脚本 : MonoBehaviour
             }  
         }
 
-         // This is a separate if, not an else, so it runs again whenever the branch above has just
-         // used the last charge.
-         if (游戏战斗场景脚本.接口.玩家减伤次数 <= 0 && 是否暴击 == false)
+         // With no charge left; a hit that used a charge above takes no second deduction.
+         else if (游戏战斗场景脚本.接口.玩家减伤次数 <= 0 && 是否暴击 == false)
         {
             游戏战斗场景脚本.接口.玩家体魄 -= 敌人属性和AI脚本.接口.近程敌人1[2] * 游戏战斗场景脚本.接口.商店减伤 * 伤害浮动 * 游戏战斗场景脚本.接口.玩家减伤;
             if (游戏战斗场景脚本.接口.玩家角色类型 == 3 && 游戏战斗场景脚本.接口.是否噩梦模式)

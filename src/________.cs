@@ -515,8 +515,9 @@ public class 游戏战斗场景脚本 : MonoBehaviour
         {
             // 关卡编号 / 关卡编号 is integer division, so the middle term is 0.5 for any nonzero level.
             // Dividing the float count by 100 is fractional: 64 gives 0.7 + 0.5 + 0.64 = 1.84.
-            玩家攻杀加成 = 0.7f + (关卡编号 / 关卡编号 * 0.5f) + 玩家拥有飞剑数 / 100;
-            玩家攻杀加成 = 0.7f + (关卡编号 / 关卡编号 * 0.5f) + 玩家拥有道源数 / 100;
+            // Sword roles count their swords, treasure roles their sources.
+            if (玩家角色类型 == 1 || 玩家角色类型 == 2) 玩家攻杀加成 = 0.7f + (关卡编号 / 关卡编号 * 0.5f) + 玩家拥有飞剑数 / 100;
+            if (玩家角色类型 == 3 || 玩家角色类型 == 4) 玩家攻杀加成 = 0.7f + (关卡编号 / 关卡编号 * 0.5f) + 玩家拥有道源数 / 100;
         }
         当局游戏时间显示.text = "修仙时间: " + 当局游戏时间.ToString("0") + "天";
     }
@@ -1962,8 +1963,8 @@ public class 游戏战斗场景脚本 : MonoBehaviour
             if (玩家角色类型 == 1)
             {
                 // The first time for a role, the level is stored without reporting it. Later it is
-                // sent only when it beats the stored value. Codes 4–7 match role types 1–4 in both
-                // modes.
+                // sent only when it beats the stored value. Codes 4–7 match role types 1–4 in normal
+                // mode, 8–11 in nightmare mode.
                 if (PlayerPrefs.HasKey("角色1最大关卡") == false)
                 {
                     PlayerPrefs.SetInt("角色1最大关卡", 关卡编号);
@@ -2022,7 +2023,7 @@ public class 游戏战斗场景脚本 : MonoBehaviour
                 else if (PlayerPrefs.HasKey("噩梦角色1最大关卡") && 关卡编号 > PlayerPrefs.GetInt("噩梦角色1最大关卡"))
                 {
                     PlayerPrefs.SetInt("噩梦角色1最大关卡", 关卡编号);
-                    网络类.本地客户端.客户端.Send(网络类.本地客户端.发送消息封装(4, PlayerPrefs.GetInt("噩梦角色1最大关卡").ToString()));
+                    网络类.本地客户端.客户端.Send(网络类.本地客户端.发送消息封装(8, PlayerPrefs.GetInt("噩梦角色1最大关卡").ToString()));
                 }
             }
             else if (玩家角色类型 == 2)
@@ -2034,7 +2035,7 @@ public class 游戏战斗场景脚本 : MonoBehaviour
                 else if (PlayerPrefs.HasKey("噩梦角色2最大关卡") && 关卡编号 > PlayerPrefs.GetInt("噩梦角色2最大关卡"))
                 {
                     PlayerPrefs.SetInt("噩梦角色2最大关卡", 关卡编号);
-                    网络类.本地客户端.客户端.Send(网络类.本地客户端.发送消息封装(5, PlayerPrefs.GetInt("噩梦角色2最大关卡").ToString()));
+                    网络类.本地客户端.客户端.Send(网络类.本地客户端.发送消息封装(9, PlayerPrefs.GetInt("噩梦角色2最大关卡").ToString()));
                 }
             }
             else if (玩家角色类型 == 3)
@@ -2046,7 +2047,7 @@ public class 游戏战斗场景脚本 : MonoBehaviour
                 else if (PlayerPrefs.HasKey("噩梦角色3最大关卡") && 关卡编号 > PlayerPrefs.GetInt("噩梦角色3最大关卡"))
                 {
                     PlayerPrefs.SetInt("噩梦角色3最大关卡", 关卡编号);
-                    网络类.本地客户端.客户端.Send(网络类.本地客户端.发送消息封装(6, PlayerPrefs.GetInt("噩梦角色3最大关卡").ToString()));
+                    网络类.本地客户端.客户端.Send(网络类.本地客户端.发送消息封装(10, PlayerPrefs.GetInt("噩梦角色3最大关卡").ToString()));
                 }
             }
             else if (玩家角色类型 == 4)
@@ -2058,7 +2059,7 @@ public class 游戏战斗场景脚本 : MonoBehaviour
                 else if (PlayerPrefs.HasKey("噩梦角色4最大关卡") && 关卡编号 > PlayerPrefs.GetInt("噩梦角色4最大关卡"))
                 {
                     PlayerPrefs.SetInt("噩梦角色4最大关卡", 关卡编号);
-                    网络类.本地客户端.客户端.Send(网络类.本地客户端.发送消息封装(7, PlayerPrefs.GetInt("噩梦角色4最大关卡").ToString()));
+                    网络类.本地客户端.客户端.Send(网络类.本地客户端.发送消息封装(11, PlayerPrefs.GetInt("噩梦角色4最大关卡").ToString()));
                 }
             }
         }
