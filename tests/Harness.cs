@@ -30,6 +30,35 @@ public abstract class GameTest : IDisposable
         Engine.RunFrames(1);
     }
 
+    static readonly string[] roleButtons = { "飞剑近程介绍/近程飞剑按钮", "飞剑远程介绍/远程飞剑按钮", "道宝法袍介绍/道宝法袍按钮", "道宝雷霆介绍/道宝雷霆按钮" };
+
+    /// <summary>Picks the role in 选择角色场景, as the player does, and runs the battle's first frame.</summary>
+    protected static 游戏战斗场景脚本 Battle(int role, bool nightmare = false)
+    {
+        if (nightmare) PlayerPrefs.SetString("是否噩梦模式", "噩梦");
+        Load("选择角色场景");
+        Run("click 选择角色界面/1/2/3/" + roleButtons[role - 1]);
+        // The role's body shows in the first frame, and its swords start in the next.
+        Engine.RunFrames(2);
+        return 游戏战斗场景脚本.接口;
+    }
+
+    protected static float[] 敌人 => 敌人属性和AI脚本.接口.近程敌人1;
+
+    /// <summary>Seeds Random so that the next crit roll of Range(0, n) is (or is not) 1; returns the damage wave drawn after it.</summary>
+    protected static float Seed(bool crit, int n = 50)
+    {
+        for (int seed = 0; ; seed++)
+        {
+            UnityEngine.Random.InitState(seed);
+            bool c = UnityEngine.Random.Range(0, n) == 1;
+            float wave = UnityEngine.Random.Range(0.7f, 1.3f);
+            if (c != crit) continue;
+            UnityEngine.Random.InitState(seed);
+            return wave;
+        }
+    }
+
     protected static T Script<T>() where T : Component => (T)UnityEngine.Object.FindObjectsOfType(typeof(T), true)[0];
 
     protected static string Run(string command) => Program.Run(command);
