@@ -15,17 +15,15 @@ public static class Program
     public static void Main()
     {
         Console.OutputEncoding = System.Text.Encoding.UTF8;
+        realTime = true;
         Scenes.Start();
         Console.WriteLine("scene " + Engine.sceneName);
         string line;
         while (!Application.isQuitting && (line = Console.ReadLine()) != null)
         {
             if (line.Trim().Length == 0) continue;
-            string scene = Engine.sceneName;
-            try { Console.WriteLine(Run(line.Trim())); }
+            try { Console.WriteLine(Play(line.Trim())); }
             catch (Exception e) { Console.WriteLine("error: " + (e is TargetInvocationException t ? t.InnerException : e).Message); }
-            // A new scene shows after its first frame, as in Unity.
-            if (scene != Engine.sceneName && !Application.isQuitting) Engine.RunFrames(1);
         }
         if (!Application.isQuitting) Application.Quit();
     }
@@ -47,16 +45,34 @@ public static class Program
     static PointerEventData Pointer(string x, string y) =>
         new PointerEventData(null) { position = new Vector2(float.Parse(x, CultureInfo.InvariantCulture), float.Parse(y, CultureInfo.InvariantCulture)) };
 
+    /// <summary>The start runs frames at the pace of the game, 0.02 s each; the tests run them at once.</summary>
+    static bool realTime;
+
     static readonly System.Collections.Generic.HashSet<object> pressed = new System.Collections.Generic.HashSet<object>();
 
-    public static string Run(string line)
+    /// <summary>Carries out one command; a scene it loads shows after its first frame, as in Unity.</summary>
+    public static string Play(string line)
+    {
+        string scene = Engine.sceneName;
+        try { return Run(line); }
+        finally
+        {
+            if (scene != Engine.sceneName && !Application.isQuitting) Engine.RunFrames(1);
+        }
+    }
+
+    static string Run(string line)
     {
         var w = line.Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
         string a = w.Length > 1 ? w[1] : "", rest = w.Length > 2 ? w[2] : "";
         switch (w[0])
         {
             case "frames":
-                Engine.RunFrames(int.Parse(a));
+                for (int i = int.Parse(a); i > 0; i--)
+                {
+                    Engine.RunFrames(1);
+                    if (realTime) System.Threading.Thread.Sleep(20);
+                }
                 return $"ran {a} frames; scene {Engine.sceneName}";
             case "click":
                 Get<Button>(a).onClick.Invoke();

@@ -13,14 +13,21 @@ public abstract class GameTest : IDisposable
 {
     protected readonly string dataPath = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
 
-    protected GameTest()
+    protected readonly GameServer server;
+
+    protected GameTest(bool online = false)
     {
         Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", dataPath);
         Environment.SetEnvironmentVariable("GAME_SERVER_REMOTE_ADDRESS", "127.0.0.1");
         // Quitting closes the static socket for good; each test gets a fresh one.
         网络类.本地客户端.客户端 = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
         网络类.本地客户端.网络连接判定 = false;
-        Engine.sceneBuilder = null;
+        网络类.本地客户端.网络执行流程 = "";
+        if (online)
+        {
+            server = new GameServer();
+            server.Start();
+        }
         Scenes.Start();
     }
 
@@ -59,13 +66,23 @@ public abstract class GameTest : IDisposable
         }
     }
 
+    /// <summary>Waits for the client's receive thread to see what the server answered.</summary>
+    protected static void WaitFor(Func<bool> condition)
+    {
+        for (int i = 0; i < 200 && !condition(); i++) System.Threading.Thread.Sleep(10);
+        Assert.True(condition());
+    }
+
     protected static T Script<T>() where T : Component => (T)UnityEngine.Object.FindObjectsOfType(typeof(T), true)[0];
 
-    protected static string Run(string command) => Program.Run(command);
+    protected static string Run(string command) => Program.Play(command);
 
     public virtual void Dispose()
     {
         try { 网络类.本地客户端.客户端.Close(); } catch { }
         网络类.本地客户端.定时发送心跳.Enabled = false;
+        server?.Dispose();
+        // Lets the closed socket's pending receive end before the next test.
+        System.Threading.Thread.Sleep(50);
     }
 }
