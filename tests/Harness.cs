@@ -23,6 +23,9 @@ public abstract class GameTest : IDisposable
         网络类.本地客户端.客户端 = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
         网络类.本地客户端.网络连接判定 = false;
         网络类.本地客户端.网络执行流程 = "";
+        网络类.本地客户端.聊天界面聊天消息 = 网络类.本地客户端.战斗界面聊天消息 = null;
+        foreach (var f in typeof(网络类.本地客户端).GetFields())
+            if (f.Name.EndsWith("排行信息")) f.SetValue(null, "");
         if (online)
         {
             server = new GameServer();

@@ -87,7 +87,7 @@ namespace UnityEngine
         }
 
         public static event Action quitting;
-        public static bool isQuitting { get; private set; }
+        public static bool isQuitting { get; internal set; }
 
         public static void Quit()
         {
