@@ -63,6 +63,7 @@ public class NetworkTests : GameTest
         var keys = new[] { "最大关卡编号", "噩梦模式最大关卡编号", "角色1最大关卡", "角色2最大关卡", "角色3最大关卡", "角色4最大关卡",
             "噩梦角色1最大关卡", "噩梦角色2最大关卡", "噩梦角色3最大关卡", "噩梦角色4最大关卡" };
         for (int i = 0; i < keys.Length; i++) PlayerPrefs.SetInt(keys[i], 100 + i);
+        WaitFor(() => 客户端类.噩梦雷霆关卡排行信息.Length > 0);
         var fields = typeof(客户端类).GetFields().Where(f => f.Name.EndsWith("排行信息")).ToArray();
         for (int i = 0; i < 16; i++)
         {
@@ -83,13 +84,13 @@ public class NetworkTests : GameTest
         PlayerPrefs.SetInt("噩梦角色2最大关卡", 3);
         var 战斗 = Battle(2, nightmare: true);
         战斗.关卡编号 = 9;
-        WaitFor(() => 客户端类.网络连接判定);
+        WaitFor(() => 客户端类.噩梦雷霆关卡排行信息.Length > 0);
         Run("call 游戏战斗场景脚本.退出游戏按钮方法");
         Assert.True(Application.isQuitting);
         Assert.True(客户端类.客户端.SafeHandle.IsClosed);
         Assert.Equal(9, PlayerPrefs.GetInt("噩梦模式最大关卡编号"));
-        Assert.Contains("[9]关", Ask(3, "0"));
-        Assert.Contains("[9]关", Ask(9, "0"));
+        WaitFor(() => Ask(3, "0").Contains("[9]关"));
+        WaitFor(() => Ask(9, "0").Contains("[9]关"));
         Assert.DoesNotContain("[9]关", Ask(5, "0"));
     }
 
@@ -101,7 +102,7 @@ public class NetworkTests : GameTest
         Run("call 游戏战斗场景脚本.返回按钮方法");
         Assert.Equal("开始场景", Engine.sceneName);
         Assert.Equal(12, PlayerPrefs.GetInt("角色4最大关卡"));
-        Assert.Contains("[12]关", Ask(2, "0"));
+        WaitFor(() => Ask(2, "0").Contains("[12]关"));
         Assert.DoesNotContain("[12]关", Ask(7, "0"));
     }
 
