@@ -55,13 +55,6 @@ public static class Scenes
 
     static T C<T>(string path) where T : Component => O(path, typeof(T)).GetComponent<T>();
 
-    static GameObject Hidden(string path, params Type[] components)
-    {
-        var o = O(path, components);
-        o.SetActive(false);
-        return o;
-    }
-
     /// <summary>
     /// Fills the script's empty references: with the object of the field's name that the scene was
     /// built with, else with placeholders under `under`. Arrays get `counts[field]` elements; the

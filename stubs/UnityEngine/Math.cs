@@ -31,7 +31,6 @@ namespace UnityEngine
     {
         public float x, y, z;
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-        public Vector3(float x, float y) : this(x, y, 0) { }
         public static Vector3 zero => new Vector3(0, 0, 0);
         public static Vector3 one => new Vector3(1, 1, 1);
         public static Vector3 up => new Vector3(0, 1, 0);
@@ -59,9 +58,7 @@ namespace UnityEngine
     {
         // The angle about z, in degrees.
         public float z;
-        public static Quaternion identity => new Quaternion();
         public static Quaternion Euler(float x, float y, float z) => new Quaternion { z = Mathf.Repeat(z, 360) };
-        public Vector3 eulerAngles => new Vector3(0, 0, z);
         public static Quaternion operator *(Quaternion a, Quaternion b) => Euler(0, 0, a.z + b.z);
         public static Vector3 operator *(Quaternion q, Vector3 v)
         {

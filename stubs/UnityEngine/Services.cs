@@ -104,8 +104,8 @@ namespace UnityEngine
 
     public class AudioSource : Behaviour
     {
-        public bool isPlaying { get; private set; }
-        public void Play() => isPlaying = true;
+        // There is no audio device here.
+        public void Play() { }
     }
 
     public class Camera : Behaviour { }
@@ -120,7 +120,6 @@ namespace UnityEngine
         public int positionCount => positions.Length;
         public void SetVertexCount(int count) => Array.Resize(ref positions, count);
         public void SetPosition(int index, Vector3 position) => positions[index] = position;
-        public Vector3 GetPosition(int index) => positions[index];
     }
 
     public class TextAsset : Object
@@ -152,7 +151,6 @@ namespace UnityEngine
 
     public class AndroidJavaProxy
     {
-        public readonly string javaInterface;
-        public AndroidJavaProxy(string javaInterface) => this.javaInterface = javaInterface;
+        public AndroidJavaProxy(string javaInterface) { }
     }
 }
