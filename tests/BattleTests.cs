@@ -27,10 +27,8 @@ public class BattleTests : GameTest
         Assert.NotNull(GameObject.Find("玩家/飞剑玩家"));
         Assert.Null(GameObject.Find("玩家/道宝玩家"));
         Load("开始场景");
-        Assert.Equal("噩梦极诡剑域-1 ", Text2(Battle(3, nightmare: true)));
+        Assert.Equal("噩梦极诡剑域-1 ", Battle(3, nightmare: true).游戏关卡显示.text);
     }
-
-    static string Text2(游戏战斗场景脚本 战斗) => 战斗.游戏关卡显示.text;
 
     [Fact]
     public void TheJoystickFromTheSettingsMovesThePlayerInsideTheArena()

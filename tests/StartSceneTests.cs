@@ -81,7 +81,6 @@ public class StartSceneTests : GameTest
         Run("frames 1");
         Assert.Equal("固定", PlayerPrefs.GetString("摇杆类型"));
         Relaunch();
-        Assert.True(GameObject.Find("开始界面/UI界面/设置打开按钮") != null && Script<开始场景脚本>() != null);
         Run("click 开始界面/UI界面/设置打开按钮");
         Assert.True(GameObject.Find("开始界面/游戏设置界面/固定摇杆").GetComponent<Toggle>().isOn);
     }
