@@ -109,6 +109,20 @@ public class BattleTests : GameTest
     }
 
     [Fact]
+    public void TheRobeSkillHurtsTheEnemyEveryOneAndAHalfSecondsItStays()
+    {
+        var 战斗 = Battle(3);
+        战斗.玩家拥有道源数 = 8;
+        Run("frames 2");
+        Run("call 游戏战斗场景脚本.玩家神通技能方法");
+        Run("frames 1");
+        for (int i = 0; i < 70; i++) Run("stay 玩家/道宝玩家/法袍技能坐标 敌人");
+        Assert.Equal(50, 敌人[0]);
+        for (int i = 0; i < 10; i++) Run("stay 玩家/道宝玩家/法袍技能坐标 敌人");
+        Assert.InRange(50 - 敌人[0], 5 * 0.7f * 0.8f * 8 - 1e-3f, 5 * 1.3f * 1.5f * 0.8f * 8 + 1e-3f);
+    }
+
+    [Fact]
     public void ThunderIsDrawnAsABoltAndScaledByTheZone()
     {
         var 战斗 = Battle(4);

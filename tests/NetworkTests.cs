@@ -190,6 +190,21 @@ public class NetworkTests : GameTest
     }
 
     [Fact]
+    public void WithoutALocalServerTheClientConnectsToTheRemoteAddressSetting()
+    {
+        server.Dispose();
+        var remote = new TcpListener(System.Net.IPAddress.Parse("127.0.0.2"), GameServer.Port);
+        remote.Start();
+        Environment.SetEnvironmentVariable("GAME_SERVER_REMOTE_ADDRESS", "127.0.0.2");
+        客户端类.客户端 = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+        客户端类.链接服务器();
+        Assert.True(客户端类.网络连接判定);
+        using var accepted = remote.AcceptTcpClient();
+        Assert.True(accepted.Connected);
+        remote.Stop();
+    }
+
+    [Fact]
     public void PacketsAreTypeLengthAndBodyInOneKilobyte()
     {
         var packet = 客户端类.发送消息封装(1, "hi");
