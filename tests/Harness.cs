@@ -85,7 +85,9 @@ public abstract class GameTest : IDisposable
         try { 网络类.本地客户端.客户端.Close(); } catch { }
         网络类.本地客户端.定时发送心跳.Enabled = false;
         server?.Dispose();
-        // Lets the closed socket's pending receive end before the next test.
-        System.Threading.Thread.Sleep(50);
+        // The closed socket's pending receives end by marking the client offline; they must do so
+        // before the next test's client connects.
+        for (int i = 0; i < 200 && 网络类.本地客户端.网络连接判定; i++) System.Threading.Thread.Sleep(10);
+        System.Threading.Thread.Sleep(100);
     }
 }
