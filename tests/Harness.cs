@@ -13,7 +13,7 @@ public abstract class GameTest : IDisposable
 {
     protected readonly string dataPath = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
 
-    protected readonly GameServer server;
+    protected GameServer server;
 
     protected GameTest(bool online = false)
     {
@@ -80,14 +80,20 @@ public abstract class GameTest : IDisposable
 
     protected static string Run(string command) => Program.Play(command);
 
-    public virtual void Dispose()
+    public void Dispose() => StopNetwork();
+
+    /// <summary>Closes the game's client and stops the server, then gives the client a fresh socket.</summary>
+    protected void StopNetwork()
     {
         try { 网络类.本地客户端.客户端.Close(); } catch { }
         网络类.本地客户端.定时发送心跳.Enabled = false;
         server?.Dispose();
+        server = null;
         // The closed socket's pending receives end by marking the client offline; they must do so
         // before the next test's client connects.
         for (int i = 0; i < 200 && 网络类.本地客户端.网络连接判定; i++) System.Threading.Thread.Sleep(10);
         System.Threading.Thread.Sleep(100);
+        网络类.本地客户端.客户端 = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+        网络类.本地客户端.网络连接判定 = false;
     }
 }

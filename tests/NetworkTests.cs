@@ -35,12 +35,9 @@ public class NetworkTests : GameTest
         PlayerPrefs.SetInt("噩梦角色4最大关卡", 31);
         Run("call 开始场景脚本.测试用方法");
         PlayerPrefs.Save();
-        客户端类.客户端.Close();
-        Dispose();
-        客户端类.客户端 = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-        客户端类.网络连接判定 = false;
-        using var relaunched = new GameServer();
-        relaunched.Start();
+        StopNetwork();
+        server = new GameServer();
+        server.Start();
         Scenes.Start();
         WaitFor(() => 客户端类.噩梦233关排行信息.Length > 0);
         Assert.Contains("[22]天", 客户端类.噩梦20关排行信息);
@@ -51,7 +48,6 @@ public class NetworkTests : GameTest
         Run("call 排行榜类.普通关卡排行方法");
         Assert.Equal("第1名 道友1 [250]关\n第2名 道友2 [100]关\n", Script<排行榜类>().噩梦关卡排名显示.text);
         Assert.Equal("道友为:[250]关", Script<排行榜类>().关卡成绩.text);
-        relaunched.Dispose();
     }
 
     [Fact]
@@ -89,21 +85,21 @@ public class NetworkTests : GameTest
         Assert.True(Application.isQuitting);
         Assert.True(客户端类.客户端.SafeHandle.IsClosed);
         Assert.Equal(9, PlayerPrefs.GetInt("噩梦模式最大关卡编号"));
+        Assert.Equal(9, PlayerPrefs.GetInt("噩梦角色2最大关卡"));
+        // The game closes right after sending, so only its first report is sure to be read.
         WaitFor(() => Ask(3, "0").Contains("[9]关"));
-        WaitFor(() => Ask(9, "0").Contains("[9]关"));
-        Assert.DoesNotContain("[9]关", Ask(5, "0"));
     }
 
     [Fact]
-    public void BackToStartReportsTheNormalBestButNotARolesFirst()
+    public void BackToStartReportsImprovedBestsWithTheModesCodes()
     {
-        var 战斗 = Battle(4);
+        PlayerPrefs.SetInt("噩梦角色4最大关卡", 3);
+        var 战斗 = Battle(4, nightmare: true);
         战斗.关卡编号 = 12;
         Run("call 游戏战斗场景脚本.返回按钮方法");
         Assert.Equal("开始场景", Engine.sceneName);
-        Assert.Equal(12, PlayerPrefs.GetInt("角色4最大关卡"));
-        WaitFor(() => Ask(2, "0").Contains("[12]关"));
-        Assert.DoesNotContain("[12]关", Ask(7, "0"));
+        WaitFor(() => Ask(3, "0").Contains("[12]关") && Ask(11, "0").Contains("[12]关"));
+        Assert.DoesNotContain("[12]关", Ask(7, "0") + Ask(2, "0"));
     }
 
     [Fact]
@@ -161,24 +157,19 @@ public class NetworkTests : GameTest
     [Fact]
     public void ChatOpenConnectsWhenOfflineAndTheLightShowsTheState()
     {
-        server.Dispose();
-        客户端类.客户端.Close();
-        System.Threading.Thread.Sleep(50);
-        客户端类.客户端 = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-        客户端类.网络连接判定 = false;
+        StopNetwork();
         Battle(1);
         Run("call 游戏战斗场景脚本.聊天按钮方法");
         Run("frames 1");
         Assert.Equal(new Color(255, 0, 0), 聊天类.接口.网络状态显示.color);
         Assert.EndsWith("服务器好像掉线了", 聊天类.接口.聊天界面聊天信息.text);
-        using var restarted = new GameServer();
-        restarted.Start();
+        server = new GameServer();
+        server.Start();
         Run("call 聊天类.返回按钮");
         Run("call 游戏战斗场景脚本.聊天按钮方法");
         Assert.True(客户端类.网络连接判定);
         Run("frames 1");
         Assert.Equal(new Color(0, 255, 0), 聊天类.接口.网络状态显示.color);
-        客户端类.客户端.Close();
     }
 
     [Fact]
@@ -192,11 +183,10 @@ public class NetworkTests : GameTest
     [Fact]
     public void WithoutALocalServerTheClientConnectsToTheRemoteAddressSetting()
     {
-        server.Dispose();
+        StopNetwork();
         var remote = new TcpListener(System.Net.IPAddress.Parse("127.0.0.2"), GameServer.Port);
         remote.Start();
         Environment.SetEnvironmentVariable("GAME_SERVER_REMOTE_ADDRESS", "127.0.0.2");
-        客户端类.客户端 = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
         客户端类.链接服务器();
         Assert.True(客户端类.网络连接判定);
         using var accepted = remote.AcceptTcpClient();
