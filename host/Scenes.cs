@@ -204,8 +204,8 @@ public static class Scenes
         战斗.法袍技能 = Many("玩家/道宝玩家/法袍技能坐标/法袍技能", 8, false);
         O("玩家/道宝玩家/法袍技能坐标", typeof(CircleCollider2D), typeof(法袍神通脚本));
         战斗.雷霆道宝 = Many("玩家/道宝玩家/雷霆道宝坐标/雷霆道宝", 8, false, typeof(AudioSource), typeof(LineRenderer), typeof(雷霆道宝攻击));
-        foreach (var 道宝 in 战斗.雷霆道宝) 道宝.GetComponent<雷霆道宝攻击>().StartPosition = 道宝.transform;
-        战斗.雷霆技能 = Many("玩家/道宝玩家/雷霆技能坐标/雷霆技能", 8, false);
+        战斗.雷霆技能 = Many("玩家/道宝玩家/雷霆技能坐标/雷霆技能", 8, false, typeof(AudioSource), typeof(LineRenderer), typeof(雷霆道宝攻击));
+        foreach (var 道宝 in 战斗.雷霆道宝.Concat(战斗.雷霆技能)) 道宝.GetComponent<雷霆道宝攻击>().StartPosition = 道宝.transform;
         var 增幅 = new[] { typeof(雷霆增幅1), typeof(雷霆增幅2), typeof(雷霆增幅3), typeof(雷霆增幅4), typeof(雷霆增幅5), typeof(雷霆增幅6) };
         for (int i = 0; i < 6; i++)
             O($"雷霆道宝伤害增幅/雷霆增幅{i + 1}", typeof(BoxCollider2D), 增幅[i]).transform.position = new Vector3(250 + 300 * (i % 3), 700 + 500 * (i / 3), 0);
@@ -236,13 +236,13 @@ public static class Scenes
                 .Select(t => O($"灵符{i}/{t.Name}", typeof(CircleCollider2D), t)).ToArray();
         }
 
-        // Chat, shown by the chat button.
-        var 聊天 = C<聊天类>("战斗界面/聊天窗口显示");
+        // Chat: the window shown by the chat button; its script on the battle UI, always active.
+        var 聊天 = C<聊天类>("战斗界面");
         聊天.玩家输入框 = C<InputField>("战斗界面/聊天窗口显示/玩家输入框");
         聊天.玩家输入信息 = 聊天.玩家输入框.textComponent = C<Text>("战斗界面/聊天窗口显示/玩家输入框/玩家输入信息");
         C<Text>("战斗界面/战斗界面聊天信息");
         Fill(聊天, "战斗界面/聊天窗口显示");
-        聊天.gameObject.SetActive(false);
+        O("战斗界面/聊天窗口显示").SetActive(false);
 
         // The battle script and the scripts beside it.
         C<敌人属性和AI脚本>("游戏战斗场景");

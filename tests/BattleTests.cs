@@ -109,7 +109,7 @@ public class BattleTests : GameTest
     }
 
     [Fact]
-    public void TheRobeSkillHurtsTheEnemyEveryOneAndAHalfSecondsItStays()
+    public void TheRobeSkillHurtsTheEnemyEveryOneAndAHalfSecondsItStaysAndTheThunderSkillStrikes()
     {
         var 战斗 = Battle(3);
         战斗.玩家拥有道源数 = 8;
@@ -120,6 +120,15 @@ public class BattleTests : GameTest
         Assert.Equal(50, 敌人[0]);
         for (int i = 0; i < 10; i++) Run("stay 玩家/道宝玩家/法袍技能坐标 敌人");
         Assert.InRange(50 - 敌人[0], 5 * 0.7f * 0.8f * 8 - 1e-3f, 5 * 1.3f * 1.5f * 0.8f * 8 + 1e-3f);
+        // The thunder skill, switched on, strikes from its slots.
+        战斗 = Battle(4);
+        战斗.玩家拥有道源数 = 8;
+        战斗.玩家灵力 = 100;
+        Run("frames 2");
+        Run("call 游戏战斗场景脚本.玩家神通技能方法");
+        Run("frames 150");
+        Assert.True(战斗.玩家是否使用雷霆技能 && !战斗.雷霆道宝坐标.activeSelf);
+        Assert.True(敌人[0] < 50);
     }
 
     [Fact]

@@ -136,6 +136,11 @@ public class NetworkTests : GameTest
         Run("call 聊天类.返回按钮");
         Assert.False(战斗.聊天窗口显示.activeSelf);
         Assert.Equal(1, Time.timeScale);
+        // A line that arrives while the window is closed shows on the battle panel.
+        other.GetStream().Write(客户端类.发送消息封装(1, "再会"));
+        WaitFor(() => 客户端类.战斗界面聊天消息 == "道友2:再会\n");
+        Run("frames 1");
+        Assert.Equal("道友2:再会\n", 聊天.战斗界面聊天信息.text);
     }
 
     [Theory]
