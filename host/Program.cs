@@ -126,7 +126,7 @@ public static class Program
                 {
                     var o = GameObject.Find(a) ?? Object.FindObjectsOfType(typeof(GameObject), true).Cast<GameObject>().FirstOrDefault(g => Path(g).EndsWith(a))
                         ?? throw new Exception("no object " + a);
-                    return $"{Path(o)}: active {o.activeSelf}, position {o.transform.position}, scale {o.transform.localScale}, text {o.GetComponent<Text>()?.text?.Replace("\n", " | ")}";
+                    return $"{Path(o)}: active {o.activeSelf}, position {o.transform.position}, scale {o.transform.localScale}, text {o.GetComponent<Text>()?.text.Replace("\n", " | ")}";
                 }
                 return $"scene {Engine.sceneName}\n" + string.Join("\n", Object.FindObjectsOfType(typeof(Text), false).Cast<Text>()
                     .Select(t => $"  {Path(t.gameObject)}: {t.text.Replace("\n", " | ")}"));

@@ -15,6 +15,7 @@ public class BattleTests : GameTest
         var 战斗 = Battle(1);
         Assert.Equal((50f, 5f, 1f, 1), (战斗.玩家体魄, 战斗.玩家攻杀, 战斗.玩家拥有飞剑数, 战斗.关卡编号));
         Assert.Equal("体:50", Text("战斗界面/玩家体魄显示"));
+        Assert.Contains("  战斗界面/玩家体魄显示: 体:50", Run("show").Split('\n'));
         Assert.Equal("极诡剑域-1 ", Text("战斗界面/游戏关卡显示"));
         Assert.Equal("30.00", Text("战斗界面/商品5价格显示"));
         Assert.Equal("1提升:1.00", Text("战斗界面/玩家属性界面飞剑数显示"));

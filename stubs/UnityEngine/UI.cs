@@ -27,7 +27,8 @@ namespace UnityEngine.UI
 
     public class Text : Graphic
     {
-        public string text { get; set; } = "";
+        string value = "";
+        public string text { get => value; set => this.value = value ?? ""; }
     }
 
     public class Image : Graphic { }
