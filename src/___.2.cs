@@ -176,7 +176,7 @@ public class 聊天类 : MonoBehaviour
     }
     public void 发言冷却时间方法()
     {
-        发言冷却时间 -= Time.deltaTime * 1000; ;
+        发言冷却时间 -= Time.unscaledDeltaTime;
         消息冷却显示.text = 发言冷却时间.ToString("0");
         if (发言冷却时间 <= 0)
         {

@@ -47,9 +47,8 @@ public class 游戏存档:MonoBehaviour{
         敌人属性和AI脚本.接口.近程敌人1[1] = PlayerPrefs.GetFloat("噩梦怪物最大血量");
         敌人属性和AI脚本.接口.近程敌人1[2] = PlayerPrefs.GetFloat("噩梦怪物攻击");
 
-        // This stores the key's own name as the skin value, replacing whatever skin string was
-        // saved before.
-        PlayerPrefs.SetString("玩家选择皮肤", "玩家选择皮肤");//玩家选择的皮肤
+        // Keeps the skin value that is already stored, as the save does.
+        PlayerPrefs.SetString("玩家选择皮肤", PlayerPrefs.GetString("玩家选择皮肤"));//玩家选择的皮肤
 
         游戏战斗场景脚本.接口.商品1价格 = PlayerPrefs.GetFloat("商品1价格");
         游戏战斗场景脚本.接口.商品2价格 = PlayerPrefs.GetFloat("商品2价格");

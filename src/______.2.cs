@@ -231,7 +231,7 @@ public class 开始场景脚本 : MonoBehaviour
         {
             print("存档存在");
             BinaryFormatter bf = new BinaryFormatter();
-            FileStream fs = System.IO.File.OpenRead(Application.persistentDataPath + "/" + 读取的记录 + ".dat");
+            using FileStream fs = System.IO.File.OpenRead(Application.persistentDataPath + "/" + 读取的记录 + ".dat");
             if (fs.Length != 0)
             {
                 读取的记录表 = (List<玩家挑战模式记录类>)bf.Deserialize(fs);
@@ -298,13 +298,10 @@ public class 开始场景脚本 : MonoBehaviour
             System.IO.File.Create(Application.persistentDataPath + "/玩家普通20关记录.dat").Close();
             玩家挑战模式记录标签.text = "创建存档成功";
         }
-        else
-        {
-            FileStream fs = System.IO.File.OpenWrite(Application.persistentDataPath + "/玩家普通20关记录.dat");
-            print(fs.Length);
-            bf.Serialize(fs, 玩家记录类.玩家普通20关记录);
-            fs.Close();
-        }
+        FileStream fs = System.IO.File.OpenWrite(Application.persistentDataPath + "/玩家普通20关记录.dat");
+        print(fs.Length);
+        bf.Serialize(fs, 玩家记录类.玩家普通20关记录);
+        fs.Close();
     }
 
     public void 清除存档文件()
@@ -446,22 +443,22 @@ public class 开始场景脚本 : MonoBehaviour
     public void 读取保存的数据()
     {
         玩家记录类.玩家普通20关记录 = 读取玩家挑战模式成绩("玩家普通20关记录");
-        玩家记录类.玩家普通20关记录.OrderBy(t => Convert.ToInt32(t.挑战所用时间));
+        玩家记录类.玩家普通20关记录 = 玩家记录类.玩家普通20关记录.OrderBy(t => Convert.ToSingle(t.挑战所用时间)).ToList();
 
         玩家记录类.玩家普通88关记录 = 读取玩家挑战模式成绩("玩家普通88关记录");
-        玩家记录类.玩家普通88关记录.OrderBy(t => Convert.ToInt32(t.挑战所用时间));
+        玩家记录类.玩家普通88关记录 = 玩家记录类.玩家普通88关记录.OrderBy(t => Convert.ToSingle(t.挑战所用时间)).ToList();
 
         玩家记录类.玩家普通233关记录 = 读取玩家挑战模式成绩("玩家普通233关记录");
-        玩家记录类.玩家普通233关记录.OrderBy(t => Convert.ToInt32(t.挑战所用时间));
+        玩家记录类.玩家普通233关记录 = 玩家记录类.玩家普通233关记录.OrderBy(t => Convert.ToSingle(t.挑战所用时间)).ToList();
 
         玩家记录类.玩家噩梦20关记录 = 读取玩家挑战模式成绩("玩家噩梦20关记录");
-        玩家记录类.玩家噩梦20关记录.OrderBy(t => Convert.ToInt32(t.挑战所用时间));
+        玩家记录类.玩家噩梦20关记录 = 玩家记录类.玩家噩梦20关记录.OrderBy(t => Convert.ToSingle(t.挑战所用时间)).ToList();
 
         玩家记录类.玩家噩梦88关记录 = 读取玩家挑战模式成绩("玩家噩梦88关记录");
-        玩家记录类.玩家噩梦88关记录.OrderBy(t => Convert.ToInt32(t.挑战所用时间));
+        玩家记录类.玩家噩梦88关记录 = 玩家记录类.玩家噩梦88关记录.OrderBy(t => Convert.ToSingle(t.挑战所用时间)).ToList();
 
         玩家记录类.玩家噩梦233关记录 = 读取玩家挑战模式成绩("玩家噩梦233关记录");
-        玩家记录类.玩家噩梦233关记录.OrderBy(t => Convert.ToInt32(t.挑战所用时间));
+        玩家记录类.玩家噩梦233关记录 = 玩家记录类.玩家噩梦233关记录.OrderBy(t => Convert.ToSingle(t.挑战所用时间)).ToList();
     }
 
     public void 我的成绩1方法()
@@ -471,7 +468,7 @@ public class 开始场景脚本 : MonoBehaviour
             if (PlayerPrefs.GetString("是否噩梦模式") == "噩梦" && 玩家记录类.玩家噩梦20关记录.Count != 0)
             {
                 玩家挑战模式记录标签.text = "";
-                玩家记录类.玩家噩梦20关记录.OrderBy(t => Convert.ToInt32(t.挑战所用时间));
+                玩家记录类.玩家噩梦20关记录 = 玩家记录类.玩家噩梦20关记录.OrderBy(t => Convert.ToSingle(t.挑战所用时间)).ToList();
                 foreach (var o in 玩家记录类.玩家噩梦20关记录)
                 {
                     玩家挑战模式记录标签.text += "[使用玩法]" + o.使用的玩法 +
@@ -488,7 +485,7 @@ public class 开始场景脚本 : MonoBehaviour
             if (PlayerPrefs.GetString("是否噩梦模式") == "普通" && 玩家记录类.玩家普通20关记录.Count != 0)
             {
                 玩家挑战模式记录标签.text = "";
-                玩家记录类.玩家普通20关记录.OrderBy(t => Convert.ToInt32(t.挑战所用时间));
+                玩家记录类.玩家普通20关记录 = 玩家记录类.玩家普通20关记录.OrderBy(t => Convert.ToSingle(t.挑战所用时间)).ToList();
                 foreach (var o in 玩家记录类.玩家普通20关记录)
                 {
                     玩家挑战模式记录标签.text += "[使用玩法]" + o.使用的玩法 +
@@ -515,7 +512,7 @@ public class 开始场景脚本 : MonoBehaviour
             if (PlayerPrefs.GetString("是否噩梦模式") == "噩梦" && 玩家记录类.玩家噩梦88关记录.Count != 0)
             {
                 玩家挑战模式记录标签.text = "";
-                玩家记录类.玩家噩梦88关记录.OrderBy(t => Convert.ToInt32(t.挑战所用时间));
+                玩家记录类.玩家噩梦88关记录 = 玩家记录类.玩家噩梦88关记录.OrderBy(t => Convert.ToSingle(t.挑战所用时间)).ToList();
                 foreach (var p in 玩家记录类.玩家噩梦88关记录)
                 {
                     玩家挑战模式记录标签.text += "[使用玩法]" + p.使用的玩法 +
@@ -532,7 +529,7 @@ public class 开始场景脚本 : MonoBehaviour
             if (PlayerPrefs.GetString("是否噩梦模式") == "普通" && 玩家记录类.玩家普通88关记录.Count != 0)
             {
                 玩家挑战模式记录标签.text = "";
-                玩家记录类.玩家普通88关记录.OrderBy(t => Convert.ToInt32(t.挑战所用时间));
+                玩家记录类.玩家普通88关记录 = 玩家记录类.玩家普通88关记录.OrderBy(t => Convert.ToSingle(t.挑战所用时间)).ToList();
                 foreach (var p in 玩家记录类.玩家普通88关记录)
                 {
                     玩家挑战模式记录标签.text += "[使用玩法]" + p.使用的玩法 +
@@ -558,7 +555,7 @@ public class 开始场景脚本 : MonoBehaviour
             if (PlayerPrefs.GetString("是否噩梦模式") == "噩梦" && 玩家记录类.玩家噩梦233关记录.Count != 0)
             {
                 玩家挑战模式记录标签.text = "";
-                玩家记录类.玩家噩梦233关记录.OrderBy(t => Convert.ToInt32(t.挑战所用时间));
+                玩家记录类.玩家噩梦233关记录 = 玩家记录类.玩家噩梦233关记录.OrderBy(t => Convert.ToSingle(t.挑战所用时间)).ToList();
                 foreach (var p in 玩家记录类.玩家噩梦233关记录)
                 {
                     玩家挑战模式记录标签.text += "[使用玩法]" + p.使用的玩法 +
@@ -575,7 +572,7 @@ public class 开始场景脚本 : MonoBehaviour
             if (PlayerPrefs.GetString("是否噩梦模式") == "普通" && 玩家记录类.玩家普通233关记录.Count != 0)
             {
                 玩家挑战模式记录标签.text = "";
-                玩家记录类.玩家普通233关记录.OrderBy(t => Convert.ToInt32(t.挑战所用时间));
+                玩家记录类.玩家普通233关记录 = 玩家记录类.玩家普通233关记录.OrderBy(t => Convert.ToSingle(t.挑战所用时间)).ToList();
                 foreach (var p in 玩家记录类.玩家普通233关记录)
                 {
                     玩家挑战模式记录标签.text += "[使用玩法]" + p.使用的玩法 +
@@ -935,8 +932,8 @@ public class 开始场景脚本 : MonoBehaviour
 
         if (PlayerPrefs.GetInt("玩家最大成就点数") < 玩家成就点数)
         {
+            PlayerPrefs.SetInt("玩家皮肤点数", 玩家成就点数 / 2 - PlayerPrefs.GetInt("玩家最大成就点数") / 2 + PlayerPrefs.GetInt("玩家皮肤点数"));
             PlayerPrefs.SetInt("玩家最大成就点数", 玩家成就点数);
-            PlayerPrefs.SetInt("玩家皮肤点数", 玩家成就点数 / 2 + PlayerPrefs.GetInt("玩家皮肤点数"));
         }
     }
 

@@ -9,9 +9,8 @@ public class 怪物技能伤害脚本 : MonoBehaviour
     private void OnTriggerStay2D(Collider2D other)//进入此区域的玩家
     {
         //进入此区域2S受到一次伤害
-        接触时间 -= Time.deltaTime;
-        // The timer drops on every stay callback from any collider, not just the player's. Contact
-        // with other objects therefore also brings the next hit closer.
+        // Only the player's stay brings the next hit closer, not that of other colliders.
+        if (other.tag == "玩家") 接触时间 -= Time.deltaTime;
         if (other.tag == "玩家" && 接触时间 <= 0)
         {
             接触时间 = 2f;

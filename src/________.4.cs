@@ -18,9 +18,9 @@ public class 玩家仙剑攻击判定 : MonoBehaviour
         int i = Random.Range(1, 100);
         // Damage spread factor between 伤害稳定 and 1.3, applied to every hit and to life steal.
         float Sx= Random.Range(游戏战斗场景脚本.接口.伤害稳定, 1.3f);
-        // The crit roll happens on every trigger, even for colliders that are not enemies, so
-        // 攻击效果持续时间方法 shows whichever outcome was rolled last.
-        if (i<= 游戏战斗场景脚本.接口.金蝉羽翼) 是否暴击 = true; else 是否暴击 = false;
+        // The crit flag changes only on an enemy, so 攻击效果持续时间方法 shows the outcome of the hit
+        // that landed.
+        if (other.transform.tag == "敌人1") 是否暴击 = i <= 游戏战斗场景脚本.接口.金蝉羽翼;
         // While a skill is active, each hit does eight times the normal-attack damage.
         if (other.transform.tag == "敌人1"&&游戏战斗场景脚本.接口.玩家是否使用技能)
         {
@@ -42,7 +42,7 @@ public class 玩家仙剑攻击判定 : MonoBehaviour
                 敌人属性和AI脚本.接口.近程敌人1[0] -= 游戏战斗场景脚本.接口.玩家攻杀 * 游戏战斗场景脚本.接口.玩家攻杀加成 * Sx*8;
                 if (游戏战斗场景脚本.接口.吸血伤害 != 0)
                 {
-                    游戏战斗场景脚本.接口.玩家体魄 += 游戏战斗场景脚本.接口.玩家攻杀 * 游戏战斗场景脚本.接口.玩家攻杀加成 * 游戏战斗场景脚本.接口.暴击伤害 * 游戏战斗场景脚本.接口.吸血伤害 * Sx * 8;
+                    游戏战斗场景脚本.接口.玩家体魄 += 游戏战斗场景脚本.接口.玩家攻杀 * 游戏战斗场景脚本.接口.玩家攻杀加成 * 游戏战斗场景脚本.接口.吸血伤害 * Sx * 8;
                 }
             }
         }
@@ -63,7 +63,7 @@ public class 玩家仙剑攻击判定 : MonoBehaviour
                 敌人属性和AI脚本.接口.近程敌人1[0] -= 游戏战斗场景脚本.接口.玩家攻杀 * 游戏战斗场景脚本.接口.玩家攻杀加成 * Sx;
                 if (游戏战斗场景脚本.接口.吸血伤害 != 0)
                 {
-                    游戏战斗场景脚本.接口.玩家体魄 += 游戏战斗场景脚本.接口.玩家攻杀 * 游戏战斗场景脚本.接口.玩家攻杀加成 * 游戏战斗场景脚本.接口.暴击伤害 * 游戏战斗场景脚本.接口.吸血伤害 * Sx;
+                    游戏战斗场景脚本.接口.玩家体魄 += 游戏战斗场景脚本.接口.玩家攻杀 * 游戏战斗场景脚本.接口.玩家攻杀加成 * 游戏战斗场景脚本.接口.吸血伤害 * Sx;
                 }
             }
         }

@@ -748,7 +748,7 @@ public class 游戏战斗场景脚本 : MonoBehaviour
                     else
                     {
                         print("写入挑战成绩失败,存档不存在");
-                        File.Create(Application.persistentDataPath + "/玩家普通20关记录.dat");
+                        File.Create(Application.persistentDataPath + "/玩家普通20关记录.dat").Close();
                     }
 
             }
@@ -796,7 +796,7 @@ public class 游戏战斗场景脚本 : MonoBehaviour
                     }
                     else
                     {
-                        File.Create(Application.persistentDataPath + "/玩家普通88关记录.dat");
+                        File.Create(Application.persistentDataPath + "/玩家普通88关记录.dat").Close();
                     }
 
             }
@@ -844,7 +844,7 @@ public class 游戏战斗场景脚本 : MonoBehaviour
                     }
                     else
                     {
-                        File.Create(Application.persistentDataPath + "/玩家普通233关记录.dat");
+                        File.Create(Application.persistentDataPath + "/玩家普通233关记录.dat").Close();
                     }
             }
         }
@@ -891,7 +891,7 @@ public class 游戏战斗场景脚本 : MonoBehaviour
                     }
                     else
                     {
-                        File.Create(Application.persistentDataPath + "/玩家噩梦20关记录.dat");
+                        File.Create(Application.persistentDataPath + "/玩家噩梦20关记录.dat").Close();
                     }
 
             }
@@ -939,7 +939,7 @@ public class 游戏战斗场景脚本 : MonoBehaviour
                     }
                     else
                     {
-                        File.Create(Application.persistentDataPath + "/玩家噩梦88关记录.dat");
+                        File.Create(Application.persistentDataPath + "/玩家噩梦88关记录.dat").Close();
                     }
 
             }
@@ -987,7 +987,7 @@ public class 游戏战斗场景脚本 : MonoBehaviour
                 }
                 else
                 {
-                    File.Create(Application.persistentDataPath + "/玩家噩梦233关记录.dat");
+                    File.Create(Application.persistentDataPath + "/玩家噩梦233关记录.dat").Close();
                 }
             }
         }
@@ -1293,20 +1293,20 @@ public class 游戏战斗场景脚本 : MonoBehaviour
             if (boss属性回调)
             {
                 boss属性回调 = false;
-                // Divides maximum health by 20, matching the ×20 at the boss roll; the third entry
-                // is divided by 3.
+                // Divides maximum health by 20 and the third entry by 5, matching the ×20 and ×5 at
+                // the boss roll.
                 敌人属性和AI脚本.接口.近程敌人1[1] = (敌人属性和AI脚本.接口.近程敌人1[1] /20);
                 敌人属性和AI脚本.接口.近程敌人1[0] = 敌人属性和AI脚本.接口.近程敌人1[1];
-                敌人属性和AI脚本.接口.近程敌人1[2] = (敌人属性和AI脚本.接口.近程敌人1[2] / 3f);
+                敌人属性和AI脚本.接口.近程敌人1[2] = (敌人属性和AI脚本.接口.近程敌人1[2] / 5f);
             }
             if (精英怪属性回调)
             {
                 精英怪属性回调 = false;
-                // Divides maximum health by 8, matching the ×8 at the elite roll; the third entry
-                // is divided by 1.5.
+                // Divides maximum health by 8 and the third entry by 2, matching the ×8 and ×2 at
+                // the elite roll.
                 敌人属性和AI脚本.接口.近程敌人1[1] = (敌人属性和AI脚本.接口.近程敌人1[1] / 8);
                 敌人属性和AI脚本.接口.近程敌人1[0] = 敌人属性和AI脚本.接口.近程敌人1[1];
-                敌人属性和AI脚本.接口.近程敌人1[2] = (敌人属性和AI脚本.接口.近程敌人1[2] / 1.5f);
+                敌人属性和AI脚本.接口.近程敌人1[2] = (敌人属性和AI脚本.接口.近程敌人1[2] / 2f);
 
             }
             // Up to level 200 each level adds level×8 health, so level 150 adds 1200. Past 200 it
@@ -1473,8 +1473,9 @@ public class 游戏战斗场景脚本 : MonoBehaviour
             }
             else
             {
+                // Counted once, when the defeat panel first shows; this runs every frame after.
+                if (!玩家失败面板.activeSelf) 玩家死亡次数++;
                 玩家失败面板.SetActive(true);
-                玩家死亡次数++;
                 Time.timeScale = 0;
             }
         }
@@ -2121,7 +2122,6 @@ public class 游戏战斗场景脚本 : MonoBehaviour
             else
             {
                 黑色防御显示.SetActive(false);
-                属性防御说明显示.SetActive(false);
             }
             if (怪物随机爆炸 == 3)
             {
@@ -2135,7 +2135,6 @@ public class 游戏战斗场景脚本 : MonoBehaviour
             else
             {
                 金色防御显示.SetActive(false);
-                属性防御说明显示.SetActive(false);
             }
         }
         else
@@ -2176,7 +2175,6 @@ public class 游戏战斗场景脚本 : MonoBehaviour
             游戏属性界面按钮显示.SetActive(true);
             游戏暂停界面按钮显示.SetActive(true);
             属性防御说明显示.SetActive(false);
-            红色防御显示.SetActive(true);
         }
     }
     public void 黑色防御按钮方法()
@@ -2344,12 +2342,17 @@ public class 游戏战斗场景脚本 : MonoBehaviour
         商品9价格显示.text = 商品9价格.ToString("F2");
         商品10价格显示.text = 商品10价格.ToString("F2");
     }
+    /// <summary>
+    /// What a batch of 玩家商品购买量 costs when each purchase raises the price by 涨价: with price 3,
+    /// level 10 and quantity 2, item 1 costs 3 + (3 + 15) = 21.
+    /// </summary>
+    float 商品批量价格(float 价格, float 涨价)
+    {
+        return 价格 * 玩家商品购买量 + 涨价 * 玩家商品购买量 * (玩家商品购买量 - 1) / 2;
+    }
     public void 商品1购买按钮方法()
     {
-        // The check uses the price before this batch's increases, but each loop pass raises the
-        // price. With price 3, level 10 and quantity 2, the check needs 6 while 3 + (3 + 15) = 21
-        // is deducted.
-        if (玩家灵气 >= 商品1价格 * 玩家商品购买量)
+        if (玩家灵气 >= 商品批量价格(商品1价格, 关卡编号 * 1.5f))
         {
             for (int i = 0; i < 玩家商品购买量; i++)
             {
@@ -2360,7 +2363,7 @@ public class 游戏战斗场景脚本 : MonoBehaviour
             }
             
         }
-        else if (玩家灵气 < 商品1价格 * 玩家商品购买量)
+        else if (玩家灵气 < 商品批量价格(商品1价格, 关卡编号 * 1.5f))
         {
             商店购买说明.text = "灵气不够哦,继续加油吧";
         }
@@ -2371,7 +2374,7 @@ public class 游戏战斗场景脚本 : MonoBehaviour
     }
     public void 商品2购买按钮方法()
     {
-        if (玩家灵气 >= 商品2价格 * 玩家商品购买量)
+        if (玩家灵气 >= 商品批量价格(商品2价格, 关卡编号 * 1))
         {
             for (int i = 0; i < 玩家商品购买量; i++)
             {
@@ -2382,7 +2385,7 @@ public class 游戏战斗场景脚本 : MonoBehaviour
             }
             
         }
-        else if (玩家灵气 < 商品2价格 * 玩家商品购买量)
+        else if (玩家灵气 < 商品批量价格(商品2价格, 关卡编号 * 1))
         {
             商店购买说明.text = "灵气不够哦,继续加油吧";
         }
@@ -2393,7 +2396,7 @@ public class 游戏战斗场景脚本 : MonoBehaviour
     }   
     public void 商品3购买按钮方法()
     {
-        if (玩家灵气 >= 商品3价格 * 玩家商品购买量)
+        if (玩家灵气 >= 商品批量价格(商品3价格, 关卡编号 * 1))
         {
             for (int i = 0; i < 玩家商品购买量; i++)
             {
@@ -2405,7 +2408,7 @@ public class 游戏战斗场景脚本 : MonoBehaviour
             }
             
         }
-        else if (玩家灵气 < 商品3价格 * 玩家商品购买量)
+        else if (玩家灵气 < 商品批量价格(商品3价格, 关卡编号 * 1))
         {
             商店购买说明.text = "灵气不够哦,继续加油吧";
         }
@@ -2416,7 +2419,7 @@ public class 游戏战斗场景脚本 : MonoBehaviour
     }
     public void 商品4购买按钮方法()
     {
-        if (玩家灵气 >= 商品4价格 * 玩家商品购买量)
+        if (玩家灵气 >= 商品批量价格(商品4价格, 关卡编号))
         {
             for (int i = 0; i < 玩家商品购买量; i++)
             {
@@ -2428,7 +2431,7 @@ public class 游戏战斗场景脚本 : MonoBehaviour
             }
             
         }
-        else if (玩家灵气 < 商品4价格 * 玩家商品购买量)
+        else if (玩家灵气 < 商品批量价格(商品4价格, 关卡编号))
         {
             商店购买说明.text = "灵气不够哦,继续加油吧";
         }
@@ -2439,7 +2442,7 @@ public class 游戏战斗场景脚本 : MonoBehaviour
     }
     public void 商品5购买按钮方法()
     {
-        if (玩家灵气 >= 商品5价格 * 玩家商品购买量)
+        if (玩家灵气 >= 商品批量价格(商品5价格, 关卡编号 <= 20 ? 关卡编号 : 关卡编号 / 1.05f))
         {
             for (int i = 0; i < 玩家商品购买量; i++)
             {
@@ -2473,7 +2476,7 @@ public class 游戏战斗场景脚本 : MonoBehaviour
     }
     public void 商品6购买按钮方法()
     {
-        if (玩家灵气 >= 商品6价格 * 玩家商品购买量)
+        if (玩家灵气 >= 商品批量价格(商品6价格, 关卡编号))
         {
             for (int i = 0; i < 玩家商品购买量; i++)
             {
@@ -2495,7 +2498,7 @@ public class 游戏战斗场景脚本 : MonoBehaviour
     }
     public void 商品7购买按钮方法()
     {
-        if (玩家灵气 >= 商品7价格 * 玩家商品购买量)
+        if (玩家灵气 >= 商品批量价格(商品7价格, 关卡编号 * 1))
         {
             for (int i = 0; i < 玩家商品购买量; i++)
             {
@@ -2517,7 +2520,7 @@ public class 游戏战斗场景脚本 : MonoBehaviour
     }
     public void 商品8购买按钮方法()
     {
-        if (玩家灵气 >= 商品8价格 * 玩家商品购买量)
+        if (玩家灵气 >= 商品批量价格(商品8价格, 关卡编号 * 1))
         {
             for (int i = 0; i < 玩家商品购买量; i++)
             {
@@ -2563,7 +2566,7 @@ public class 游戏战斗场景脚本 : MonoBehaviour
     }
     public void 商品10购买按钮方法()
     {
-        if (玩家灵气 >= 商品10价格 * 玩家商品购买量)
+        if (玩家灵气 >= 商品批量价格(商品10价格, 关卡编号 * 1))
         {
             for (int i = 0; i < 玩家商品购买量; i++)
             {

@@ -69,6 +69,10 @@ public class BattleTests : GameTest
         敌人[0] = 50;
         Run("touch 玩家/飞剑玩家/近程仙剑坐标/近程仙剑0 敌人");
         Assert.Equal(50 - 5 * 1.5f * 1.3f * 8, 敌人[0], 3);
+        // A hit that is not critical steals life without the crit factor.
+        (战斗.金蝉羽翼, 战斗.玩家体魄, 敌人[0]) = (0, 10, 50);
+        Run("touch 玩家/飞剑玩家/近程仙剑坐标/近程仙剑0 敌人");
+        Assert.Equal(10 + 5 * 0.1f * 1.3f * 8, 战斗.玩家体魄, 3);
     }
 
     [Fact]
@@ -137,6 +141,7 @@ public class BattleTests : GameTest
     {
         var 战斗 = Battle(4);
         战斗.伤害稳定 = 1.3f;
+        战斗.吸血伤害 = 0.1f;
         var 道宝 = 战斗.雷霆道宝[0].GetComponent<LineRenderer>();
         Run("stay 雷霆道宝伤害增幅/雷霆增幅6 敌人");
         Assert.Equal(5f, 战斗.雷霆增幅倍率);
@@ -149,6 +154,16 @@ public class BattleTests : GameTest
         Assert.Equal(17, drawn);
         Assert.False(道宝.enabled);
         Assert.Equal(50 - 1.3f * 5, 敌人[0], 3);
+        Assert.Equal(10 + 1.3f * 5 * 0.1f, 战斗.玩家体魄, 3);
+        // In skill mode a strike, eight times as strong, comes after half a second's wait and half a
+        // second's bolt, and the wait starts again after it.
+        (敌人[0], 敌人[1], 战斗.玩家体魄, 战斗.玩家是否使用技能) = (1000, 1000, 10, true);
+        for (int i = 0; i < 200 && 敌人[0] == 1000; i++) Run("frames 1");
+        Assert.Equal(1000 - 1.3f * 5 * 8, 敌人[0], 3);
+        Assert.Equal(10 + 1.3f * 5 * 8 * 0.1f, 战斗.玩家体魄, 3);
+        Run("frames 20");
+        Assert.False(道宝.enabled);
+        Assert.Equal(1000 - 1.3f * 5 * 8, 敌人[0], 3);
     }
 
     [Theory]
@@ -167,7 +182,7 @@ public class BattleTests : GameTest
     [Theory]
     [InlineData(0, false, 2 * 0.5f, 0)]
     [InlineData(1, false, 2 * 0.5f, 0)]
-    [InlineData(0, true, 2 * 1.5f, 0)]
+    [InlineData(0, true, 2 * 0.5f * 1.5f, 0)]
     [InlineData(2, true, 2 * 0.5f * 1.5f, 1)]
     public void EnemyContactTakesOneDeductionWithChargesAndCrits(float charges, bool crit, float damage, float chargesLeft)
     {
@@ -192,6 +207,8 @@ public class BattleTests : GameTest
         战斗.玩家体魄 = 50;
         战斗.玩家减伤次数 = 1;
         敌人移动脚本.接口.敌人技能[0].SetActive(true);
+        // Only the player's stay counts down the two seconds, not the enemy's own.
+        for (int i = 0; i < 10; i++) Run("stay 敌人/敌人技能0 敌人");
         for (int i = 0; i < 99; i++) Run("stay 敌人/敌人技能0 玩家/飞剑玩家");
         Assert.Equal(50, 战斗.玩家体魄);
         for (int i = 0; i < 2; i++) Run("stay 敌人/敌人技能0 玩家/飞剑玩家");
@@ -306,6 +323,7 @@ public class BattleTests : GameTest
         战斗.玩家体魄 = 0;
         Run("frames 1");
         Assert.True(战斗.玩家失败面板.activeSelf);
+        Run("frames 5");
         Assert.Equal(1, 战斗.玩家死亡次数);
         Assert.Equal(0, Time.timeScale);
     }
@@ -358,8 +376,8 @@ public class BattleTests : GameTest
     }
 
     [Theory]
-    [InlineData(true, false, 800, 20, 100 + 48, 20 / 1.5f + 3)]
-    [InlineData(false, true, 2000, 30, 100 + 48, 10 + 3)]
+    [InlineData(true, false, 800, 20, 100 + 48, 20 / 2 + 3)]
+    [InlineData(false, true, 2000, 30, 100 + 48, 30 / 5 + 3)]
     public void NormalModeTakesEliteAndBossBoostsBackTheNextLevel(bool elite, bool boss, float max, float attack, float newMax, float newAttack)
     {
         var 战斗 = Battle(1);

@@ -43,6 +43,11 @@ public class ButtonTests : GameTest
         Run("call 游戏战斗场景脚本.商品1购买按钮方法");
         Assert.Equal((25f, 5f), (战斗.玩家灵气, 战斗.玩家攻杀));
         Assert.Equal("灵气不够哦,继续加油吧", 战斗.商店购买说明.text);
+        // Each purchase raises the price: at level 10 two cost 3 + (3 + 15) = 21.
+        (战斗.关卡编号, 战斗.玩家灵气, 战斗.玩家商品购买量, 战斗.商店购买说明.text) = (10, 20, 2, "");
+        Run("call 游戏战斗场景脚本.商品1购买按钮方法");
+        Assert.Equal((20f, 5f), (战斗.玩家灵气, 战斗.玩家攻杀));
+        Assert.Equal("灵气不够哦,继续加油吧", 战斗.商店购买说明.text);
     }
 
     [Fact]
@@ -233,10 +238,12 @@ public class ButtonTests : GameTest
         var 战斗 = Battle(1, nightmare: true);
         (战斗.玩家最大体魄, 战斗.关卡编号, 战斗.商品3价格, 战斗.轮回灵珠等级, 战斗.玩家减伤次数) = (321, 42, 77, 4, 2);
         敌人[2] = 9;
+        PlayerPrefs.SetString("玩家选择皮肤", "飞剑3");
         Run("call 游戏存档.玩家噩梦模式存档");
         (战斗.玩家最大体魄, 战斗.关卡编号, 战斗.商品3价格, 战斗.轮回灵珠等级, 战斗.玩家减伤次数) = (1, 1, 1, 1, 0);
         敌人[2] = 1;
         Run("call 游戏存档.玩家噩梦模式读档");
         Assert.Equal((321f, 42, 77f, 4f, 2f, 9f), (战斗.玩家最大体魄, 战斗.关卡编号, 战斗.商品3价格, 战斗.轮回灵珠等级, 战斗.玩家减伤次数, 敌人[2]));
+        Assert.Equal("飞剑3", PlayerPrefs.GetString("玩家选择皮肤"));
     }
 }

@@ -41,6 +41,7 @@ public class NetworkTests : GameTest
         Scenes.Start();
         WaitFor(() => 客户端类.噩梦233关排行信息.Length > 0);
         Assert.Contains("[22]天", 客户端类.噩梦20关排行信息);
+        Assert.Contains("[12]天", 客户端类.噩梦233关排行信息);
         Assert.Equal("第1名 道友1 [31]关\n", 客户端类.噩梦雷霆关卡排行信息);
         Assert.StartsWith("第1名 道友1 [250]关", Ask(2, "100"));
         Run("call 排行榜.普通关卡按钮方法");
@@ -128,14 +129,15 @@ public class NetworkTests : GameTest
         Assert.False(聊天.能否发言判定);
         Run("call 聊天类.发送消息方法");
         Assert.EndsWith("*********冷却中*********** \n", 聊天.聊天界面聊天信息.text);
-        // Ten seconds at the chat's time scale of 0.001.
-        Run("frames 495");
-        Assert.False(聊天.能否发言判定);
-        Run("frames 10");
-        Assert.True(聊天.能否发言判定);
+        // Ten seconds, at the chat's time scale of 0.001 and after it at the battle's.
+        Run("frames 250");
         Run("call 聊天类.返回按钮");
         Assert.False(战斗.聊天窗口显示.activeSelf);
         Assert.Equal(1, Time.timeScale);
+        Run("frames 245");
+        Assert.False(聊天.能否发言判定);
+        Run("frames 10");
+        Assert.True(聊天.能否发言判定);
         // A line that arrives while the window is closed shows on the battle panel.
         other.GetStream().Write(客户端类.发送消息封装(1, "再会"));
         WaitFor(() => 客户端类.战斗界面聊天消息 == "道友2:再会\n");
@@ -197,6 +199,12 @@ public class NetworkTests : GameTest
         using var accepted = remote.AcceptTcpClient();
         Assert.True(accepted.Connected);
         remote.Stop();
+        // A packet that arrives in two reads is parsed once it is whole.
+        var packet = 客户端类.发送消息封装(2, "第1名 道友1 [7]关\n");
+        accepted.GetStream().Write(packet, 0, 10);
+        System.Threading.Thread.Sleep(100);
+        accepted.GetStream().Write(packet, 10, 1014);
+        WaitFor(() => 客户端类.普通关卡排行信息 == "第1名 道友1 [7]关\n");
     }
 
     [Fact]

@@ -136,7 +136,7 @@ public class StartSceneTests : GameTest
         Run("click 开始界面/UI界面/噩梦模式界面/噩梦普通切换");
         Run("frames 1");
         Run("call 开始场景脚本.我的成绩3方法");
-        Assert.StartsWith("[使用玩法]近程飞剑\n[所用时间]52天", Text(label));
+        Assert.StartsWith("[使用玩法]近程飞剑\n[所用时间]12天", Text(label));
         Assert.Equal(4, 玩家记录类.玩家噩梦233关记录.Count);
     }
 
@@ -146,8 +146,6 @@ public class StartSceneTests : GameTest
         string file = Path.Combine(dataPath, "玩家普通20关记录.dat");
         Run("call 开始场景脚本.清除存档文件");
         Assert.Empty(Directory.GetFiles(dataPath, "*.dat"));
-        Run("call 开始场景脚本.玩家记录保存");
-        Assert.Equal(0, new FileInfo(file).Length);
         玩家记录类.玩家普通20关记录.Add(new 玩家挑战模式记录类 { 使用的玩法 = "远程飞剑", 挑战所用时间 = "30", 记录时间 = "x" });
         Run("call 开始场景脚本.玩家记录保存");
         Assert.NotEqual(0, new FileInfo(file).Length);

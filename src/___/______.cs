@@ -19,6 +19,10 @@ namespace 网络类
         /// 8-byte header must fit in 1024 bytes.
         /// </summary>
         public static Byte[] by缓存 = new byte[1024];
+        /// <summary>
+        /// Bytes of the current packet already in by缓存; TCP may deliver one packet in several reads.
+        /// </summary>
+        public static int 已接收字节数;
 
         public static Socket 客户端 = new Socket(AddressFamily.InterNetwork, SocketType.Stream,
                                                 ProtocolType.Tcp);
@@ -91,6 +95,7 @@ namespace 网络类
             定时发送心跳.Elapsed += new ElapsedEventHandler(定时发送心跳_Elapsed);
             定时发送心跳.Start();
 
+            已接收字节数 = 0;
             // The buffer is passed as the async state, so the callback parses the same array that
             // was filled.
             客户端.BeginReceive(by缓存, 0, 1024, 0, 接收服务器消息, by缓存);
@@ -115,8 +120,8 @@ namespace 网络类
         }
 
         /// <summary>
-        /// Reading continues only if parsing calls BeginReceive again. A zero-byte read, meaning
-        /// the peer closed, logs and issues no new receive.
+        /// Reading continues for the rest of a partial packet, else only if parsing calls BeginReceive
+        /// again. A zero-byte read, meaning the peer closed, logs and issues no new receive.
         /// </summary>
         public static void 接收服务器消息(IAsyncResult ar)
         {
@@ -129,8 +134,14 @@ namespace 网络类
                     Debug.Log("接收到0字节信息,服务器异常断开");
                     网络执行流程 += "接收到0字节信息,服务器异常断开\n";
                 }
+                else if (已接收字节数 + executeRead < 1024)
+                {
+                    已接收字节数 += executeRead;
+                    客户端.BeginReceive(by缓存, 已接收字节数, 1024 - 已接收字节数, 0, 接收服务器消息, by缓存);
+                }
                 else
                 {
+                    已接收字节数 = 0;
                     Debug.Log("接收到服务器消息");
                     网络执行流程 += "接收到服务器消息,开始处理\n";
                     接收消息解析(receiveBytes);

@@ -13,6 +13,7 @@ namespace UnityEngine
         public static float timeScale { get; set; } = 1;
         public static float time { get; internal set; }
         public static float deltaTime { get; internal set; }
+        public static float unscaledDeltaTime { get; internal set; }
         public static float fixedDeltaTime => 0.02f;
     }
 
