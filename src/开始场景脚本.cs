@@ -65,7 +65,6 @@ public class 开始场景脚本 : MonoBehaviour
                 网络类.本地客户端.链接服务器();
                 print("链接成功");
                 List<byte> 成就数据列表 = new List<byte>();
-                byte[] json = new byte[1024];
                 成就数据列表.AddRange(网络类.本地客户端.发送消息封装(2,PlayerPrefs.GetInt("最大关卡编号").ToString()));
                 print("添加最大关卡编号成功");
                 成就数据列表.AddRange(网络类.本地客户端.发送消息封装(3,PlayerPrefs.GetInt("噩梦模式最大关卡编号").ToString()));
@@ -127,10 +126,10 @@ public class 开始场景脚本 : MonoBehaviour
                 
                 
                 
-                json = 成就数据列表.ToArray();
+                byte[] 成就数据 = 成就数据列表.ToArray();
                 print("转换成功");
-                print("最终发送字节:"+ json.Length);
-                网络类.本地客户端.客户端.Send(json);
+                print("最终发送字节:"+ 成就数据.Length);
+                网络类.本地客户端.客户端.Send(成就数据);
             }
             catch
             {

@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// The class name differs from the file name 灵符组.cs.
-/// </summary>
 public class 灵符移动 : MonoBehaviour
 {
     /// <summary>

@@ -161,15 +161,12 @@ namespace 网络类
         /// </summary>
         public static byte[] 发送消息封装(int 类型, string 消息体)
         {
-            byte[] 消息头 = new byte[4];
-            消息头 = BitConverter.GetBytes(类型);
-            byte[] 消息体长度 = new byte[4];
-            消息体长度 = BitConverter.GetBytes(Encoding.UTF8.GetBytes(消息体).Length);
+            byte[] 消息头 = BitConverter.GetBytes(类型);
+            byte[] 消息体长度 = BitConverter.GetBytes(Encoding.UTF8.GetBytes(消息体).Length);
             byte[] 消息包 = new byte[1024];
             Buffer.BlockCopy(消息头, 0, 消息包, 0, 消息头.Length);
             Buffer.BlockCopy(消息体长度, 0, 消息包, 4, 消息体长度.Length);
-            byte[] 消息实体 = new byte[1024];
-            消息实体 = Encoding.UTF8.GetBytes(消息体);
+            byte[] 消息实体 = Encoding.UTF8.GetBytes(消息体);
             Buffer.BlockCopy(消息实体, 0, 消息包, 8, 消息实体.Length);
             return 消息包;
         }
